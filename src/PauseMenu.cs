@@ -36,6 +36,7 @@ public class PauseMenu : MonoBehaviour
     {
         SceneManager.LoadScene("Game");
         Time.timeScale = 1f;
+        StaticVariables.SetPause(false);
     }
 
     public void MuteButton()
@@ -61,6 +62,7 @@ public class PauseMenu : MonoBehaviour
         // timeScale must be reset here, because the pause set it to 0 and it stays 0 across scene
         // loads.
         Time.timeScale = 1f;
+        StaticVariables.SetPause(false);
     }
 
     public void ExitButton()
