@@ -46,6 +46,9 @@ public class MainMenu : MonoBehaviour
         // The mute flag lives in StaticVariables, so it survives scene loads and is read by the
         // pause menu, gameplay and game-over scripts.
         StaticVariables.SetMute(!StaticVariables.GetMute());
+        // MutePause follows the mute flag here too, so a mute left from the pause menu does not
+        // keep the next pause music paused once sound is back on.
+        StaticVariables.SetMutePause(StaticVariables.GetMute());
         if (StaticVariables.GetMute())
         {
             mute_text.text = "UnMute Sounds";

@@ -15,6 +15,9 @@ public class PlayerMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // The frame's share of a 0.02 s step, as in InfinitePlane: the player stops while paused.
+        float steps = Time.deltaTime / 0.02f;
+
         // The height is forced every frame, 1 for the lower track and 14 for the upper, so a track
         // switch is an instant jump.
         if(!StaticVariables.GetPlatform()) //false - bottom
@@ -22,11 +25,11 @@ public class PlayerMovement : MonoBehaviour
         else //true - top
             transform.localPosition = new Vector3(playerTransform.transform.position.x, 14f, playerTransform.transform.position.z);
 
-        transform.Translate((forwardMovement) * StaticVariables.GetSpeed(), 0, 0);
+        transform.Translate((forwardMovement) * StaticVariables.GetSpeed() * steps, 0, 0);
 
-        // The offset keeps growing, so the forward step per frame is proportional to elapsed
-        // frames times the current speed.
-        forwardMovement -= 0.01f;
+        // The offset keeps growing, so the forward step is proportional to elapsed time times the
+        // current speed.
+        forwardMovement -= 0.01f * steps;
 
         if(SystemInfo.deviceType == DeviceType.Desktop)
         {
@@ -38,7 +41,7 @@ public class PlayerMovement : MonoBehaviour
                 float horizontalInput = Input.GetAxis("Horizontal");
 
 
-                transform.Translate(0f, 0f, horizontalInput * 0.5f);
+                transform.Translate(0f, 0f, horizontalInput * 0.5f * steps);
             }
         }
         else
@@ -48,7 +51,7 @@ public class PlayerMovement : MonoBehaviour
             {
                 // On devices, tilt drives the lateral step directly, with the same ±12 bound as on
                 // desktop.
-                transform.Translate(0f, 0f, Input.acceleration.x * 0.3f);
+                transform.Translate(0f, 0f, Input.acceleration.x * 0.3f * steps);
             }
         }
     }

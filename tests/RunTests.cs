@@ -190,7 +190,12 @@ public class RunTests : GameTest
         Play();
         foreach (string press in new[] { "key Escape", "click PauseMethod" })
         {
-            Run(press, "frames 300");
+            Run(press);
+            Vector3 player = Player.position;
+            Vector3 plane = GameObject.Find("Plane").transform.position;
+            Run("frames 300", "hold LeftArrow 10");
+            Assert.Equal(player, Player.position);
+            Assert.Equal(plane, GameObject.Find("Plane").transform.position);
             Assert.Equal("Game, PauseMenu", Seen("scenes"));
             Assert.Equal("PauseMenuScreen", Seen("screens"));
             Assert.Equal("pause music", Seen("playing"));
